@@ -1,4 +1,5 @@
 using System;
+using Microsoft.EntityFrameworkCore;
 using Microsoft.EntityFrameworkCore.Infrastructure;
 using Microsoft.EntityFrameworkCore.Migrations;
 using Shared.Data.DbContexts;
@@ -168,6 +169,57 @@ namespace Migrations.SqlServer.Data.Migrations
                 keyValue: 3,
                 columns: new[] { "DocumentTypeId", "InwardType", "IsAccountingMandatory", "Sequence" },
                 values: new object[] { 3, "", true, 4 });
+        }
+
+        /// <inheritdoc />
+        protected override void BuildTargetModel(ModelBuilder modelBuilder)
+        {
+#pragma warning disable 612, 618
+            modelBuilder
+                .HasAnnotation("ProductVersion", "8.0.34")
+                .HasAnnotation("Relational:MaxIdentifierLength", 128);
+
+            SqlServerModelBuilderExtensions.UseIdentityColumns(modelBuilder);
+
+            modelBuilder.Entity("Shared.Data.Entities.RMDocumentTypeMapping", b =>
+                {
+                    b.Property<int>("RMDocumentTypeMappingId")
+                        .ValueGeneratedOnAdd();
+
+                    SqlServerPropertyBuilderExtensions.UseIdentityColumn(b.Property<int>("RMDocumentTypeMappingId"));
+
+                    b.Property<int>("CreatedBy");
+
+                    b.Property<DateTime>("CreatedOnLocal");
+
+                    b.Property<DateTime>("CreatedOnUtc");
+
+                    b.Property<int>("DocumentTypeId");
+
+                    b.Property<string>("InwardType")
+                        .IsRequired();
+
+                    b.Property<bool>("IsAccountingMandatory");
+
+                    b.Property<bool>("IsAddHocMapping");
+
+                    b.Property<bool>("IsDeleted");
+
+                    b.Property<bool>("IsQualityControl");
+
+                    b.Property<int>("Sequence");
+
+                    b.Property<int?>("UpdatedBy");
+
+                    b.Property<DateTime>("UpdatedOnLocal");
+
+                    b.Property<DateTime>("UpdatedOnUtc");
+
+                    b.HasKey("RMDocumentTypeMappingId");
+
+                    b.ToTable("RMDocumentTypeMappings");
+                });
+#pragma warning restore 612, 618
         }
     }
 }

@@ -13,5 +13,55 @@ namespace Migrations.SqlServer.Data.Migrations
     [Migration("20250404150444_MakeTerminalTypeIdNonNullableInTerminal")]
     public partial class MakeTerminalTypeIdNonNullableInTerminal : Migration
     {
+        /// <inheritdoc />
+        protected override void Up(MigrationBuilder migrationBuilder)
+        {
+            migrationBuilder.AlterColumn<int>(
+                name: "TerminalTypeId",
+                table: "Terminals",
+                nullable: false,
+                defaultValue: 0,
+                oldClrType: typeof(int),
+                oldNullable: true);
+        }
+
+        /// <inheritdoc />
+        protected override void Down(MigrationBuilder migrationBuilder)
+        {
+            migrationBuilder.AlterColumn<int>(
+                name: "TerminalTypeId",
+                table: "Terminals",
+                nullable: true,
+                oldClrType: typeof(int));
+        }
+
+        /// <inheritdoc />
+        protected override void BuildTargetModel(ModelBuilder modelBuilder)
+        {
+#pragma warning disable 612, 618
+            modelBuilder
+                .HasAnnotation("ProductVersion", "8.0.34")
+                .HasAnnotation("Relational:MaxIdentifierLength", 128);
+
+            SqlServerModelBuilderExtensions.UseIdentityColumns(modelBuilder);
+
+            modelBuilder.Entity("Shared.Data.Entities.Terminal", b =>
+                {
+                    b.Property<int>("TerminalId")
+                        .ValueGeneratedOnAdd();
+
+                    SqlServerPropertyBuilderExtensions.UseIdentityColumn(b.Property<int>("TerminalId"));
+
+                    b.Property<string>("Name")
+                        .IsRequired();
+
+                    b.Property<int>("TerminalTypeId");
+
+                    b.HasKey("TerminalId");
+
+                    b.ToTable("Terminals");
+                });
+#pragma warning restore 612, 618
+        }
     }
 }

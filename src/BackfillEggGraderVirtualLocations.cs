@@ -239,7 +239,13 @@ public class BackfillEggGraderVirtualLocations : Migration
         {
             // With the default empty array, the location loop adds nothing, and only the
             // virtual-location step touches the database.
-            LocationIds = System.Array.Empty<Guid>();
+            LocationIds = Environment.GetEnvironmentVariable("BACKFILL_EGG_GRADER_LOCATION_IDS")?
+                .Split(',', StringSplitOptions.TrimEntries | StringSplitOptions.RemoveEmptyEntries)
+                .Select(Guid.Parse)
+                .ToArray() ?? System.Array.Empty<Guid>();
+            Enabled = bool.TryParse(Environment.GetEnvironmentVariable("BACKFILL_EGG_GRADER_ENABLED"), out var enabled) && enabled;
+            FlockPrefix = Environment.GetEnvironmentVariable("BACKFILL_EGG_GRADER_FLOCK_PREFIX");
+            Debug = bool.TryParse(Environment.GetEnvironmentVariable("BACKFILL_EGG_GRADER_DEBUG"), out var debug) && debug;
         }
 
         public bool Enabled { get; init; }

@@ -14,6 +14,16 @@ namespace Migrations.SqlServer.Tests
     {
         private const string Tables = "SELECT name FROM sqlite_master WHERE type = 'table' AND name <> '__EFMigrationsHistory' ORDER BY name";
         private const string History = "SELECT MigrationId FROM __EFMigrationsHistory ORDER BY rowid";
+        private const string FarmTables = "SELECT name FROM sqlite_master WHERE type = 'table' AND name LIKE 'farm%'";
+        private const string Farm = "fa000000-0000-0000-0000-0000000000fa";
+        private const string FlockWithHouse = "f1000000-0000-0000-0000-0000000000a1";
+        private const string House = "ab000000-0000-0000-0000-0000000000ab";
+        private const string MatchingFlock = "f2000000-0000-0000-0000-0000000000b2";
+        private const string OtherFlock = "f3000000-0000-0000-0000-0000000000c3";
+        private const string DeletedFlock = "f4000000-0000-0000-0000-0000000000d4";
+        private const string FirstLocation = "1c000000-0000-0000-0000-0000000000c1";
+        private const string SecondLocation = "2c000000-0000-0000-0000-0000000000c2";
+        private static readonly string[] BackfillSettings = { "BACKFILL_EGG_GRADER_ENABLED", "BACKFILL_EGG_GRADER_LOCATION_IDS", "BACKFILL_EGG_GRADER_FLOCK_PREFIX" };
 
         private static readonly string[] Ids =
         {
@@ -46,6 +56,11 @@ namespace Migrations.SqlServer.Tests
 
         public void Dispose()
         {
+            foreach (var setting in BackfillSettings)
+            {
+                Environment.SetEnvironmentVariable(setting, null);
+            }
+
             SqliteConnection.ClearAllPools();
             File.Delete(database);
             File.Delete(baseline);
@@ -73,6 +88,10 @@ namespace Migrations.SqlServer.Tests
             Assert.Equal(new[] { "1|Eggs", "2|Feed" }, Rows(database, "SELECT * FROM SupplierProductTypes"));
             Assert.Equal(new[] { "Name TEXT 1", "SupplierId INTEGER 1" }, Columns(database, "Suppliers"));
             Assert.Equal(new[] { "1|Invoice|0", "2|Delivery Note|0" }, Rows(database, "SELECT * FROM document_i_document_type"));
+            foreach (var table in Rows(baseline, FarmTables))
+            {
+                Assert.Equal(Rows(baseline, $"SELECT * FROM {table}"), Rows(database, $"SELECT * FROM {table}"));
+            }
         }
 
         [Fact]
@@ -125,6 +144,33 @@ namespace Migrations.SqlServer.Tests
             Assert.Contains("ALTER TABLE [Terminals] ALTER COLUMN [TerminalTypeId] int NULL;", down);
         }
 
+        [Fact]
+        public void BackfillMaterializesOnlyMatchingFlocksWithoutHousesAndOnlyOnce()
+        {
+            var settings = new[] { "true", $"{FirstLocation}, {SecondLocation}", "B1" };
+            for (var i = 0; i < settings.Length; i++)
+            {
+                Environment.SetEnvironmentVariable(BackfillSettings[i], settings[i]);
+            }
+
+            Migrate();
+            AssertBackfilled();
+
+            Migrate(Ids[10]);
+            Migrate();
+            AssertBackfilled();
+        }
+
+        private void AssertBackfilled()
+        {
+            Assert.Equal(new[] { $"{FlockWithHouse}|0", $"{MatchingFlock}|1", $"{OtherFlock}|0", $"{DeletedFlock}|0" }, Rows(database, "SELECT * FROM farm_flocks ORDER BY 1"));
+            Assert.Equal(
+                new[] { $"{FlockWithHouse}|{House}|1", $"{MatchingFlock}|{FirstLocation}|0", $"{MatchingFlock}|{SecondLocation}|0" },
+                Rows(database, "SELECT farm_flock_id, farm_house_id, is_active FROM farm_farm_flock_house ORDER BY 1, 2"));
+            Assert.Equal(
+                new[] { $"{FlockWithHouse}|{House}", $"{MatchingFlock}|{FirstLocation}", $"{MatchingFlock}|{SecondLocation}" },
+                Rows(database, "SELECT farm_flock_id, farm_flock_house_id FROM farm_virtual_location WHERE farm_id = $0 AND is_deleted = 0 ORDER BY 1, 2", Farm));
+        }
         private void Migrate(params string[] args)
         {
             Environment.SetEnvironmentVariable("DB_PROVIDER", "Sqlite");

@@ -6,7 +6,6 @@ namespace Migrations.SqlServer.Data.Migrations
     using Microsoft.EntityFrameworkCore.Infrastructure;
     using Microsoft.EntityFrameworkCore.Migrations;
     using Microsoft.EntityFrameworkCore.Storage.ValueConversion;
-
     using Shared.Data.DbContexts;
 
     /// <inheritdoc />

@@ -90,7 +90,7 @@ namespace Migrations.SqlServer.Tests
             Assert.Equal(new[] { "1|Invoice|0", "2|Delivery Note|0" }, Rows(database, "SELECT * FROM document_i_document_type"));
             foreach (var table in Rows(baseline, FarmTables))
             {
-                Assert.Equal(Rows(baseline, $"SELECT * FROM {table}"), Rows(database, $"SELECT * FROM {table}"));
+                AssertRowsAsInBaseline(table);
             }
         }
 
@@ -108,8 +108,8 @@ namespace Migrations.SqlServer.Tests
                 Assert.Equal(expected, Columns(database, table));
             }
 
-            Assert.Equal(Rows(baseline, "SELECT * FROM DocumentStatuses"), Rows(database, "SELECT * FROM DocumentStatuses"));
-            Assert.Equal(Rows(baseline, "SELECT * FROM RMDocumentTypeMappings"), Rows(database, "SELECT * FROM RMDocumentTypeMappings"));
+            AssertRowsAsInBaseline("DocumentStatuses");
+            AssertRowsAsInBaseline("RMDocumentTypeMappings");
         }
 
         [Fact]
@@ -171,6 +171,10 @@ namespace Migrations.SqlServer.Tests
                 new[] { $"{FlockWithHouse}|{House}", $"{MatchingFlock}|{FirstLocation}", $"{MatchingFlock}|{SecondLocation}" },
                 Rows(database, "SELECT farm_flock_id, farm_flock_house_id FROM farm_virtual_location WHERE farm_id = $0 AND is_deleted = 0 ORDER BY 1, 2", Farm));
         }
+
+        private void AssertRowsAsInBaseline(string table)
+            => Assert.Equal(Rows(baseline, $"SELECT * FROM {table}"), Rows(database, $"SELECT * FROM {table}"));
+
         private void Migrate(params string[] args)
         {
             Environment.SetEnvironmentVariable("DB_PROVIDER", "Sqlite");

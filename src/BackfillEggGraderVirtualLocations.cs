@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using Microsoft.EntityFrameworkCore.Infrastructure;
@@ -35,7 +36,7 @@ public class BackfillEggGraderVirtualLocations : Migration
             return;
         }
 
-        var sqlStatements = new System.Collections.Generic.List<string>();
+        var sqlStatements = new List<string>();
         // Reads and the farm_virtual_location inserts run right away on this connection while the
         // migration is being built. The farm_farm_flock_house inserts are only collected here and
         // run later, through migrationBuilder.Sql.
@@ -124,7 +125,7 @@ public class BackfillEggGraderVirtualLocations : Migration
         // no-op
     }
 
-    private static void EnsureVirtualLocationAvailable(QueryFactory connection, dynamic farmId, dynamic flockId, System.Collections.Generic.IEnumerable<dynamic> houses)
+    private static void EnsureVirtualLocationAvailable(QueryFactory connection, dynamic farmId, dynamic flockId, IEnumerable<dynamic> houses)
     {
         // The existing ids are reloaded on every call, so this also sees rows inserted for earlier
         // flocks.
@@ -208,7 +209,7 @@ public class BackfillEggGraderVirtualLocations : Migration
         return true;
     }
 
-    private static System.Collections.Generic.IEnumerable<string> BuildInsertStatements(Guid farmFarmFlockHouseId, Guid flockId, Guid locationId, bool isFirst)
+    private static IEnumerable<string> BuildInsertStatements(Guid farmFarmFlockHouseId, Guid flockId, Guid locationId, bool isFirst)
     {
         if (isFirst)
         {
@@ -231,7 +232,7 @@ public class BackfillEggGraderVirtualLocations : Migration
     /// error.
     /// </summary>
     private static void LogInformation(string message, bool? allowInSilent = null, bool alwaysDiagnostic = false)
-        => System.Console.Error.WriteLine(message);
+        => Console.Error.WriteLine(message);
 
     private sealed class BackfillEggGraderArguments
     {
@@ -242,7 +243,7 @@ public class BackfillEggGraderVirtualLocations : Migration
             LocationIds = Environment.GetEnvironmentVariable("BACKFILL_EGG_GRADER_LOCATION_IDS")?
                 .Split(',', StringSplitOptions.TrimEntries | StringSplitOptions.RemoveEmptyEntries)
                 .Select(Guid.Parse)
-                .ToArray() ?? System.Array.Empty<Guid>();
+                .ToArray() ?? Array.Empty<Guid>();
             Enabled = bool.TryParse(Environment.GetEnvironmentVariable("BACKFILL_EGG_GRADER_ENABLED"), out var enabled) && enabled;
             FlockPrefix = Environment.GetEnvironmentVariable("BACKFILL_EGG_GRADER_FLOCK_PREFIX");
             Debug = bool.TryParse(Environment.GetEnvironmentVariable("BACKFILL_EGG_GRADER_DEBUG"), out var debug) && debug;

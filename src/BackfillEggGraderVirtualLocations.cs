@@ -51,7 +51,7 @@ public class BackfillEggGraderVirtualLocations : Migration
             // Ids can come back as Guid or as text. Text goes through Guid.Parse, which throws on
             // a malformed value and stops the whole migration.
             var flockId = flock.id is Guid id ? id : Guid.Parse((string)flock.id);
-            var farmId = flock.farm_id is Guid id2 ? id2 : Guid.Parse((string)flock.farm_id);
+            var farmId = flock.farm_id is Guid farmGuid ? farmGuid : Guid.Parse((string)flock.farm_id);
             var flockName = flock.flock_name is string name ? name : null;
 
             var houses = connection

@@ -203,7 +203,7 @@ public class BackfillEggGraderVirtualLocations : Migration
                 return false;
             }
 
-            return flockName!.StartsWith(prefix, StringComparison.OrdinalIgnoreCase);
+            return flockName.StartsWith(prefix, StringComparison.OrdinalIgnoreCase);
         }
 
         return true;

@@ -6,9 +6,9 @@ using Microsoft.EntityFrameworkCore.Infrastructure;
 
 namespace Migrations.SqlServer.Data.Migrations;
 
+/// <inheritdoc />
 [DbContext(typeof(AppDbContext))]
 [Migration("20250516031027_AddBarcodeToProduct")]
-/// <inheritdoc />
 public partial class AddBarcodeToProduct : Migration
 {
     /// <inheritdoc />
